@@ -1,0 +1,84 @@
+using System;
+using Gtk;
+using DORVEREX.Linux.Core;
+using DORVEREX.Linux.UIExtensions;
+using System.Collections.Generic;
+
+namespace DORVEREX.Linux.GUI
+{
+	/// <summary>
+	/// Builds one check box per answer variant and maps each box back to its variant, so the answer
+	/// is read from widget state rather than from indexes.
+	/// </summary>
+	public class MultipleAnswersTestInterfaceGenerator:AbstractTestInterfaceGenerator
+	{
+		protected Dictionary<ToggleButton, ExerciseAnswerVariant> referenceDictionary = new Dictionary<ToggleButton, ExerciseAnswerVariant>();
+
+		public MultipleAnswersTestInterfaceGenerator ()
+		{
+		}
+		
+		public override Widget GenerateInterface (Exercise data)
+		{
+			// One row per variant and 20 equal columns: the choice widget takes column 0 and the
+			// HTML text spans columns 1 to 20.
+			Table table = new Table (Convert.ToUInt32 (data.AnswerVariants.Count), 20, true);
+			uint i = 0;
+
+			foreach (ExerciseAnswerVariant var in data.AnswerVariants) {
+				ToggleButton chk = GenerateChoseWidget ();
+				// Each generated widget is a new key, so duplicate variants still get separate
+				// rows.
+				referenceDictionary.Add (chk, var);
+				table.Attach (chk, 0, 1, i, i + 1);
+				ExtendedHTML labelVariant = new ExtendedHTML ();
+				table.Attach (labelVariant, 1, 20, i, i + 1);
+				table.ShowAll ();
+				HTMLStream hs = labelVariant.Begin ();
+				hs.Write (var.Value);
+				labelVariant.End (hs, HTMLStreamStatus.Ok);
+				i++;
+			}
+			table.ShowAll ();
+			return table;
+		}
+
+
+		
+		/// <summary>
+		/// Subclasses override this to change the kind of choice widget while reusing the layout
+		/// and answer collection.
+		/// </summary>
+		protected virtual ToggleButton GenerateChoseWidget ()
+		{
+			return new CheckButton ();
+		}
+
+		
+		public override Answer PrepareAnswer (bool showAnswer)
+		{
+			Answer answer = new Answer ();
+			
+			foreach (ToggleButton var in referenceDictionary.Keys) 
+			{
+				ExerciseAnswerVariant ans = referenceDictionary [var];
+				if (var.Active) {
+					answer.Variants.Add (ans);
+				}
+				
+				// Colouring marks whether the variant is correct, not whether it was ticked; with
+				// showAnswer false any earlier colouring is cleared.
+				if (showAnswer && ans.IsCorrect) {
+					ColorHelper.RecolorContainer (var, ColorHelper.LightGreen, false);
+				} 
+				else if (showAnswer) {
+					ColorHelper.RecolorContainer (var, ColorHelper.DarkRed, false);
+				}
+				else {
+					ColorHelper.ResetContainerColor (var, false);
+				}
+			}
+			return answer;
+		}
+	}
+}
