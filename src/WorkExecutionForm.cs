@@ -289,6 +289,46 @@ namespace DORVEREX.Linux.GUI
         }
 
         /// <summary>
+        /// Opens the exercise of the clicked button, with its generator from the cache or a new one.
+        /// </summary>
+        protected virtual void ExerciseButtonClicked(object sender, EventArgs e)
+        {
+            if (activeExerciseButton != null)
+            {
+                activeExerciseButton.State = StateType.Normal;
+            }
+            activeExerciseButton = (Gtk.Button)sender;
+            activeExerciseButton.State = StateType.Selected;
+            Exercise exercise = (Exercise)((ArgumentableButton)sender).Argument;
+
+            ITestInterfaceGenerator generator = (ITestInterfaceGenerator)interfaceCache[exercise.Id];
+            if (generator == null)
+            {
+                generator = new TestInterfaceGeneratorFactory().CreateTestGenerator(exercise.ExerciseType);
+                generator.OnError += this.TestInterfaceErrorHandler;
+                generator.InitializeInterface(exercise);
+                interfaceCache[exercise.Id] = generator;
+            }
+
+            if (activeTestInterfaceGenerator != null && activeTestInterfaceGenerator.Interface != null)
+            {
+                this.tblContainer.Remove(activeTestInterfaceGenerator.Interface);
+            }
+            activeTestInterfaceGenerator = generator;
+            if (generator.Interface != null)
+            {
+                this.tblContainer.Attach(generator.Interface, 0, 1, 0, 1);
+            }
+
+            this.lblExerciseName.Markup = "<b>" + GLib.Markup.EscapeText(exercise.Title) + "</b>";
+            HTMLStream stream = this.label5.Begin();
+            stream.Write(exercise.Definition);
+            this.label5.End(stream, HTMLStreamStatus.Ok);
+            this.lblTestResults.Text = string.Empty;
+            this.lblRightAnswer.Text = string.Empty;
+        }
+
+        /// <summary>
         /// Resets the given button's state and clicks the one after it in hbButtons; on the last
         /// button nothing is clicked.
         /// </summary>
@@ -536,6 +576,8 @@ namespace DORVEREX.Linux.GUI
             // Container child GtkAlignment1.Gtk.Container+ContainerChild
             this.alignment1 = new global::Gtk.Alignment (0.5F, 0.5F, 1F, 1F);
             this.alignment1.Name = "alignment1";
+            this.label5 = new ExtendedHTML ();
+            this.alignment1.Add (this.label5);
             this.GtkAlignment1.Add (this.alignment1);
             this.frmExerciseDefinition.Add (this.GtkAlignment1);
             // Container child frmExerciseDefinition.Gtk.Frame+LabelWidgetChild

@@ -1,6 +1,5 @@
 using Gtk;
 using DORVEREX.Linux.Core;
-using DITS;
 
 namespace DORVEREX.Linux.GUI
 {

@@ -1,0 +1,10 @@
+namespace DORVEREX.Linux.ApplicationWrapper
+{
+	/// <summary>
+	/// The outside program a practical exercise is done in.
+	/// </summary>
+	public enum ApplicationType
+	{
+		Browser, OpenOffice, NetBeans
+	}
+}
