@@ -46,6 +46,7 @@ namespace DORVEREX.Linux.GUI
 		protected void ButtonPressedHandler (object sender, ButtonPressEventArgs args)
 		{
 			// The bitmap is decoded only to read its size and is disposed at once.
+			this.image.Position = 0;
 			Bitmap image = new Bitmap (this.image);
 			int imageWidth = image.Width;
 			int imageHeight = image.Height;
@@ -65,6 +66,7 @@ namespace DORVEREX.Linux.GUI
 		
 		protected void RedrawImage (bool showAnswer)
 		{
+			this.image.Position = 0;
 			Bitmap image = new Bitmap (this.image);
 			Graphics g = Graphics.FromImage (image);
 			
@@ -76,6 +78,7 @@ namespace DORVEREX.Linux.GUI
 				// it is replaced and lifted 32 pixels so it stays inside the picture.
 				var markerPoint = new System.Drawing.Point (lastClick.X - 16, lastClick.Y);
 				if (Up (image.Height, lastClick)) {
+					clickMarker.Dispose ();
 					clickMarker = new Bitmap ("marker_down.png");
 					markerPoint.Y -= 32;
 				}
@@ -92,13 +95,14 @@ namespace DORVEREX.Linux.GUI
 				                                new Size (answer.Point2.X - answer.Point1.X, 
 				          answer.Point2.Y - answer.Point1.Y));
 				g.DrawRectangle (pen, rect);
+				pen.Dispose ();
 			}
 			
 			// The picture goes through a file in the working directory because the Gtk image is
 			// reloaded from a path.
-			FileStream fs = new FileStream ("tmp.png", FileMode.OpenOrCreate);
-			image.Save (fs, ImageFormat.Png);
-			fs.Dispose ();
+			using (FileStream fs = new FileStream ("tmp.png", FileMode.Create)) {
+				image.Save (fs, ImageFormat.Png);
+			}
 			
 			image.Dispose ();
 			g.Dispose ();

@@ -175,8 +175,8 @@ namespace DORVEREX.Linux.GUI
         /// <summary>
         /// Timer callback: decrements the remaining seconds, shows them and advances the bar by
         /// one. At zero it opens the end dialog and returns false so GLib removes the timer;
-        /// returning true keeps it ticking. If the bar is gone it keeps returning true without
-        /// counting.
+        /// returning true keeps it ticking. Once the bar is gone (the window was destroyed) it
+        /// returns false, so an ended work's timer stops.
         /// </summary>
         protected bool UpdateTimeStatusBar()
         {
@@ -197,9 +197,10 @@ namespace DORVEREX.Linux.GUI
                     this.EndWorkClikcedHandler(null, null);
                     return false;
                 }
+                return true;
             }
 
-            return true;
+            return false;
         }
         
         #endregion
@@ -241,6 +242,7 @@ namespace DORVEREX.Linux.GUI
                 activeCloseDialog.ShowResultsButton.SetLabel(MainClass.Context.Localizer.GetMessage("Show results"));
                 activeCloseDialog.ContinueButton.SetLabel(MainClass.Context.Localizer.GetMessage("Continue"));
                 activeCloseDialog.EndWorkButton.SetLabel(MainClass.Context.Localizer.GetMessage("End work"));
+                activeCloseDialog.Response += this.EndWorkDialogHandler;
             }
 
             if (Work.WorkType == WorkType.AuthorMode)
@@ -253,9 +255,6 @@ namespace DORVEREX.Linux.GUI
                 activeCloseDialog.ContinueButtonSensitive = false;
             }
 
-            // Response is subscribed on every call; a reused dialog would gain another handler
-            // each time.
-            activeCloseDialog.Response += this.EndWorkDialogHandler;
             activeCloseDialog.Run();
         }
 

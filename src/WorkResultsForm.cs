@@ -31,8 +31,7 @@ namespace DORVEREX.Linux.GUI
 			// The result is loaded before Build because Build triggers Localize, which reads the
 			// work title and grade.
 			this.result = WorkResult.LoadById (resultId);
-			// Together with the handler added in Build, WidgetShownHandler is attached twice, so
-			// BindItems runs twice per show.
+			// Attached before Build, which shows the window, so the first show binds the items.
 			this.Shown += WidgetShownHandler;
 			Build ();	
 		}
@@ -64,12 +63,13 @@ namespace DORVEREX.Linux.GUI
 		}
 		
 		/// <summary>
-		/// Each call appends two more columns, so repeated calls duplicate the Title and Grade
-		/// columns.
+		/// The Title and Grade columns are appended only on the first call.
 		/// </summary>
 		private void BindItems ()
 		{
 			this.nwResultItems.NodeStore = Store;
+			if (this.nwResultItems.Columns.Length > 0)
+				return;
 			
 			// Column 0 is the title and column 1 the grade of the node type.
 			this.nwResultItems.AppendColumn (MainClass.Context.Localizer.GetMessage ("Title"), new Gtk.CellRendererText (), "text", 0);
@@ -205,10 +205,9 @@ namespace DORVEREX.Linux.GUI
 			}
 			this.DefaultWidth = 422;
 			this.DefaultHeight = 457;
-			// Show runs before the handlers below are attached, so a Shown raised during this call
-			// reaches only the handler added in the constructor.
+			// Show runs before the handler below is attached; Shown is handled by the handler
+			// added in the constructor.
 			this.Show ();
-			this.Shown += new System.EventHandler (this.WidgetShownHandler);
 			this.btnClose.Clicked += new System.EventHandler (this.CloseButtonClicked);
 		}
 	}

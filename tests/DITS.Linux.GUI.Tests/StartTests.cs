@@ -63,5 +63,18 @@ namespace DORVEREX.Linux.GUI.Tests
 			Assert.False (Gui.Toplevel<EndWorkDialog> ().ContinueButtonSensitive);
 			Assert.Equal ("Time left: 00:00:00", Gui.Field<ProgressBar> (form, "pbTime").Text);
 		}
+
+		[Fact]
+		public void AWorkEndedBeforeItsTimeIsNotEndedAgainWhenTheTimeRunsOut ()
+		{
+			Work work = new Work { Title = "Short", LengthInSeconds = 2, WorkType = WorkType.Exam };
+			work.Exercises.Add (Gui.Exam.Exercises [2]);
+			WorkExecutionForm form = new WorkExecutionForm (work, false);
+			form.ProcessEvent (Gdk.EventHelper.New (Gdk.EventType.Delete));
+			Gui.Toplevel<EndWorkDialog> ().EndWorkButton.Click ();
+
+			bool timerGoesOn = (bool)typeof(WorkExecutionForm).GetMethod ("UpdateTimeStatusBar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke (form, null);
+			Assert.False (timerGoesOn);
+		}
 	}
 }
