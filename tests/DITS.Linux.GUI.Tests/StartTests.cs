@@ -65,7 +65,7 @@ namespace DORVEREX.Linux.GUI.Tests
 		}
 
 		[Fact]
-		public void AWorkEndedBeforeItsTimeIsNotEndedAgainWhenTheTimeRunsOut ()
+		public void TheTimerOfAWorkEndedBeforeItsTimeStops ()
 		{
 			Work work = new Work { Title = "Short", LengthInSeconds = 2, WorkType = WorkType.Exam };
 			work.Exercises.Add (Gui.Exam.Exercises [2]);
