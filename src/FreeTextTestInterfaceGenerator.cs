@@ -32,7 +32,7 @@ namespace DORVEREX.Linux.GUI
 		{
 			Answer answer = new Answer ();
 			answer.AnswerText = textView.Buffer.Text;
-			answer.ExernalApplicationAPI = this.ExternalApplicationFunctions;
+			answer.ExternalApplicationAPI = this.ExternalApplicationFunctions;
 			return answer;
 		}
 	}

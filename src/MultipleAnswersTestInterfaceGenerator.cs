@@ -26,7 +26,7 @@ namespace DORVEREX.Linux.GUI
 			uint i = 0;
 
 			foreach (ExerciseAnswerVariant var in data.AnswerVariants) {
-				ToggleButton chk = GenerateChoseWidget ();
+				ToggleButton chk = GenerateChoiceWidget ();
 				// Each generated widget is a new key, so duplicate variants still get separate
 				// rows.
 				referenceDictionary.Add (chk, var);
@@ -49,7 +49,7 @@ namespace DORVEREX.Linux.GUI
 		/// Subclasses override this to change the kind of choice widget while reusing the layout
 		/// and answer collection.
 		/// </summary>
-		protected virtual ToggleButton GenerateChoseWidget ()
+		protected virtual ToggleButton GenerateChoiceWidget ()
 		{
 			return new CheckButton ();
 		}

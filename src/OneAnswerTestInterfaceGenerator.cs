@@ -18,7 +18,7 @@ namespace DORVEREX.Linux.GUI
 		}
 		
 
-		protected override ToggleButton GenerateChoseWidget ()
+		protected override ToggleButton GenerateChoiceWidget ()
 		{
 			RadioButton rdbtn = new RadioButton (radioButtonGroup);
 			return rdbtn;

@@ -47,7 +47,7 @@ namespace DORVEREX.Linux.GUI
 		{
 			Answer answer = new Answer();
 			answer.AnswerText = this.phraseEntry.Text;
-			answer.ExernalApplicationAPI = ExternalApplicationFunctions;
+			answer.ExternalApplicationAPI = ExternalApplicationFunctions;
 			
 			return answer;
 		}

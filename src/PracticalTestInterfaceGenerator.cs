@@ -79,7 +79,7 @@ namespace DORVEREX.Linux.GUI
 							fs.Read (answer.Template, 0, Convert.ToInt32 (fs.Length));
 						}
 					}				
-					answer.ExernalApplicationAPI = this.ExternalApplicationFunctions;
+					answer.ExternalApplicationAPI = this.ExternalApplicationFunctions;
 					answer.FileName = filename;
 					return answer;
 			}

@@ -194,7 +194,7 @@ namespace DORVEREX.Linux.GUI
                 if (seconds == 0)
                 {
                     // A null event marks this as a timeout, which disables Continue in the dialog.
-                    this.EndWorkClikcedHandler(null, null);
+                    this.EndWorkClickedHandler(null, null);
                     return false;
                 }
                 return true;
@@ -226,7 +226,7 @@ namespace DORVEREX.Linux.GUI
         /// </summary>
         protected virtual void FormDeleteHandler(object o, DeleteEventArgs args)
         {
-            this.EndWorkClikcedHandler(o, args);
+            this.EndWorkClickedHandler(o, args);
             args.RetVal = true;
         }
 
@@ -234,7 +234,7 @@ namespace DORVEREX.Linux.GUI
         /// Shows the end-work dialog. Show results is disabled in author mode, and Continue is
         /// disabled when called with a null event (timeout) so time cannot be extended.
         /// </summary>
-        protected virtual void EndWorkClikcedHandler(object sender, EventArgs e)
+        protected virtual void EndWorkClickedHandler(object sender, EventArgs e)
         {
             if (activeCloseDialog == null)
             {
@@ -707,7 +707,7 @@ namespace DORVEREX.Linux.GUI
             // Hooked after Show, so the delete handler is active only once the window is
             // displayed.
             this.DeleteEvent += new global::Gtk.DeleteEventHandler (this.FormDeleteHandler);
-            this.btnEndWork.Clicked += new global::System.EventHandler (this.EndWorkClikcedHandler);
+            this.btnEndWork.Clicked += new global::System.EventHandler (this.EndWorkClickedHandler);
             this.btnAnswer.Clicked += new global::System.EventHandler (this.AnswerButtonClickedHandler);
         }
 	}

@@ -49,7 +49,7 @@ namespace DORVEREX.Linux.GUI
 				ColorHelper.ResetContainerColor (rbYes);
 				ColorHelper.ResetContainerColor (rbNo);				
 			}
-			answer.ExernalApplicationAPI = this.ExternalApplicationFunctions;
+			answer.ExternalApplicationAPI = this.ExternalApplicationFunctions;
 			return answer;
 		}
 	}

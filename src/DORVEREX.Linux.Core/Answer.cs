@@ -15,7 +15,7 @@ namespace DORVEREX.Linux.Core
 		}
 
 		public string AnswerText { get; set; }
-		public IFunctionClass ExernalApplicationAPI { get; set; }
+		public IFunctionClass ExternalApplicationAPI { get; set; }
 		public List<ExerciseAnswerVariant> Variants { get; private set; }
 		public Point ImageAnswer { get; set; }
 		public bool YesNoAnswer { get; set; }

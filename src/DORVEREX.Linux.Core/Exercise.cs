@@ -68,10 +68,10 @@ namespace DORVEREX.Linux.Core
 				return click.X >= rectangle.Point1.X && click.X <= rectangle.Point2.X
 					&& click.Y >= rectangle.Point1.Y && click.Y <= rectangle.Point2.Y;
 			case ExerciseType.Sort:
-				if (answer.ExernalApplicationAPI == null || answer.ExernalApplicationAPI.Data == null) {
+				if (answer.ExternalApplicationAPI == null || answer.ExternalApplicationAPI.Data == null) {
 					throw new ExaminationException ("The outside program handed in no data.");
 				}
-				return answer.ExernalApplicationAPI.Data.Contains ((string)CorrectAnswer);
+				return answer.ExternalApplicationAPI.Data.Contains ((string)CorrectAnswer);
 			default:
 				throw new NotSupportedException ("There's no answer rule for " + ExerciseType);
 			}

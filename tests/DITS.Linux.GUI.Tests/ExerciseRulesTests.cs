@@ -76,9 +76,9 @@ namespace DORVEREX.Linux.GUI.Tests
 		{
 			Exercise exercise = Add (ExerciseType.Sort, "Paris");
 			IFunctionClass functions = new FunctionClass (null) { Data = "The capital is Paris." };
-			Assert.True (exercise.RegisterAnswer (new Answer { ExernalApplicationAPI = functions }, false));
+			Assert.True (exercise.RegisterAnswer (new Answer { ExternalApplicationAPI = functions }, false));
 			functions.Data = "paris";
-			Assert.False (exercise.RegisterAnswer (new Answer { ExernalApplicationAPI = functions }, false));
+			Assert.False (exercise.RegisterAnswer (new Answer { ExternalApplicationAPI = functions }, false));
 			Assert.Throws<ExaminationException> (() => exercise.RegisterAnswer (new Answer (), false));
 		}
 
