@@ -11,7 +11,7 @@ namespace DORVEREX.Linux.GUI
 	/// </summary>
 	public class ImageTestInterfaceGenerator:AbstractTestInterfaceGenerator
 	{
-		MemoryStream image;
+		MemoryStream imageStream;
 		Gtk.Image img;
 		
 		protected System.Drawing.Point lastClick;
@@ -29,13 +29,11 @@ namespace DORVEREX.Linux.GUI
 			box.ButtonPressEvent += new ButtonPressEventHandler (ButtonPressedHandler);
 			
 			// The stream is kept so each redraw starts again from the unmarked picture.
-			MemoryStream i = new MemoryStream (data.Image);
-			image = i;
+			imageStream = new MemoryStream (data.Image);
 			
-			Gtk.Image img = new Gtk.Image (i);
+			img = new Gtk.Image (imageStream);
 			img.SetAlignment (0, 0);
 			img.SetPadding (0, 0);
-			this.img = img;
 			box.Add (img);
 			table.Attach (box, 0, 1, 0, 1);
 			
@@ -46,8 +44,8 @@ namespace DORVEREX.Linux.GUI
 		protected void ButtonPressedHandler (object sender, ButtonPressEventArgs args)
 		{
 			// The bitmap is decoded only to read its size and is disposed at once.
-			this.image.Position = 0;
-			Bitmap image = new Bitmap (this.image);
+			this.imageStream.Position = 0;
+			Bitmap image = new Bitmap (this.imageStream);
 			int imageWidth = image.Width;
 			int imageHeight = image.Height;
 			
@@ -66,8 +64,8 @@ namespace DORVEREX.Linux.GUI
 		
 		protected void RedrawImage (bool showAnswer)
 		{
-			this.image.Position = 0;
-			Bitmap image = new Bitmap (this.image);
+			this.imageStream.Position = 0;
+			Bitmap image = new Bitmap (this.imageStream);
 			Graphics g = Graphics.FromImage (image);
 			
 			// An empty point means no click yet, so no marker is drawn; a click exactly at 0,0

@@ -25,17 +25,17 @@ namespace DORVEREX.Linux.GUI
 			Table table = new Table (Convert.ToUInt32 (data.AnswerVariants.Count), 20, true);
 			uint i = 0;
 
-			foreach (ExerciseAnswerVariant var in data.AnswerVariants) {
+			foreach (ExerciseAnswerVariant variant in data.AnswerVariants) {
 				ToggleButton chk = GenerateChoiceWidget ();
 				// Each generated widget is a new key, so duplicate variants still get separate
 				// rows.
-				referenceDictionary.Add (chk, var);
+				referenceDictionary.Add (chk, variant);
 				table.Attach (chk, 0, 1, i, i + 1);
 				ExtendedHTML labelVariant = new ExtendedHTML ();
 				table.Attach (labelVariant, 1, 20, i, i + 1);
 				table.ShowAll ();
 				HTMLStream hs = labelVariant.Begin ();
-				hs.Write (var.Value);
+				hs.Write (variant.Value);
 				labelVariant.End (hs, HTMLStreamStatus.Ok);
 				i++;
 			}
@@ -59,23 +59,23 @@ namespace DORVEREX.Linux.GUI
 		{
 			Answer answer = new Answer ();
 			
-			foreach (ToggleButton var in referenceDictionary.Keys) 
+			foreach (ToggleButton button in referenceDictionary.Keys) 
 			{
-				ExerciseAnswerVariant ans = referenceDictionary [var];
-				if (var.Active) {
-					answer.Variants.Add (ans);
+				ExerciseAnswerVariant variant = referenceDictionary [button];
+				if (button.Active) {
+					answer.Variants.Add (variant);
 				}
 				
 				// Colouring marks whether the variant is correct, not whether it was ticked; with
 				// showAnswer false any earlier colouring is cleared.
-				if (showAnswer && ans.IsCorrect) {
-					ColorHelper.RecolorContainer (var, ColorHelper.LightGreen, false);
+				if (showAnswer && variant.IsCorrect) {
+					ColorHelper.RecolorContainer (button, ColorHelper.LightGreen, false);
 				} 
 				else if (showAnswer) {
-					ColorHelper.RecolorContainer (var, ColorHelper.DarkRed, false);
+					ColorHelper.RecolorContainer (button, ColorHelper.DarkRed, false);
 				}
 				else {
-					ColorHelper.ResetContainerColor (var, false);
+					ColorHelper.ResetContainerColor (button, false);
 				}
 			}
 			return answer;

@@ -38,7 +38,7 @@ namespace DORVEREX.Linux.GUI
         /// </summary>
         protected bool IsRepeat = false;
         
-        private ExtendedHTML label5;
+        private ExtendedHTML htmlExerciseDefinition;
         /// <summary>
         /// Not read by any handler in this class.
         /// </summary>
@@ -320,9 +320,9 @@ namespace DORVEREX.Linux.GUI
             }
 
             this.lblExerciseName.Markup = "<b>" + GLib.Markup.EscapeText(exercise.Title) + "</b>";
-            HTMLStream stream = this.label5.Begin();
+            HTMLStream stream = this.htmlExerciseDefinition.Begin();
             stream.Write(exercise.Definition);
-            this.label5.End(stream, HTMLStreamStatus.Ok);
+            this.htmlExerciseDefinition.End(stream, HTMLStreamStatus.Ok);
             this.lblTestResults.Text = string.Empty;
             this.lblRightAnswer.Text = string.Empty;
         }
@@ -575,8 +575,8 @@ namespace DORVEREX.Linux.GUI
             // Container child GtkAlignment1.Gtk.Container+ContainerChild
             this.alignment1 = new global::Gtk.Alignment (0.5F, 0.5F, 1F, 1F);
             this.alignment1.Name = "alignment1";
-            this.label5 = new ExtendedHTML ();
-            this.alignment1.Add (this.label5);
+            this.htmlExerciseDefinition = new ExtendedHTML ();
+            this.alignment1.Add (this.htmlExerciseDefinition);
             this.GtkAlignment1.Add (this.alignment1);
             this.frmExerciseDefinition.Add (this.GtkAlignment1);
             // Container child frmExerciseDefinition.Gtk.Frame+LabelWidgetChild

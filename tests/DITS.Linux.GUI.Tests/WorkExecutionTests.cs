@@ -64,7 +64,7 @@ namespace DORVEREX.Linux.GUI.Tests
 				Exercise exercise = Gui.Exam.Exercises [i];
 				Assert.Same (exercise, generator.Exercise);
 				Assert.Equal (exercise.Title, Gui.Field<Label> (form, "lblExerciseName").Text);
-				Assert.Equal (System.Text.RegularExpressions.Regex.Replace (exercise.Definition, "<[^>]*>", ""), Gui.Field<ExtendedHTML> (form, "label5").Text);
+				Assert.Equal (System.Text.RegularExpressions.Regex.Replace (exercise.Definition, "<[^>]*>", ""), Gui.Field<ExtendedHTML> (form, "htmlExerciseDefinition").Text);
 				Assert.Same (generator.Interface, Gui.Field<Table> (form, "tblContainer").Children.Single ());
 				if (exercise.ExerciseType == ExerciseType.Sort) {
 					continue;
