@@ -25,7 +25,7 @@ namespace DORVEREX.Linux.GUI
 			MessageDialog md = new MessageDialog(this, 
 			                                     DialogFlags.Modal, 
 			                                     MessageType.Question,
-			                                     ButtonsType.OkCancel , "", new object[0]);
+			                                     ButtonsType.OkCancel , "");
 			md.Text = MainClass.Context.Localizer.GetMessage("strEndWork");        
             md.Response += CloseDialogResponseHandler; 
             
@@ -41,8 +41,7 @@ namespace DORVEREX.Linux.GUI
         /// </summary>
         protected void CloseDialogResponseHandler(object sender, ResponseArgs args)
         {
-        	ResponseType responseType = args.ResponseId;
-        	switch(responseType)
+        	switch(args.ResponseId)
         	{
         		case ResponseType.Ok:
         			Gtk.Application.Quit();

@@ -211,8 +211,7 @@ namespace DORVEREX.Linux.GUI
 			// When nothing has subscribed, every choice, including a close, is silently dropped.
 			// Each call raises one event with fresh arguments.
 			if (Response != null) {
-				EndWorkResponseArgs ewre = new EndWorkResponseArgs (responseType);
-				Response (this, ewre);
+				Response (this, new EndWorkResponseArgs (responseType));
 			}
 		}
 		

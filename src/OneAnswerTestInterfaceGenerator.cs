@@ -20,8 +20,7 @@ namespace DORVEREX.Linux.GUI
 
 		protected override ToggleButton GenerateChoiceWidget ()
 		{
-			RadioButton rdbtn = new RadioButton (radioButtonGroup);
-			return rdbtn;
+			return new RadioButton (radioButtonGroup);
 		}
 
 	}

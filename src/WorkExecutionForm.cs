@@ -401,7 +401,7 @@ namespace DORVEREX.Linux.GUI
                 // twice does not prefix a second tick.
                 if (int.TryParse(index, out val))
                 {
-                    this.activeExerciseButton.Label =  "" + '☑' + " " + this.activeExerciseButton.Label;
+                    this.activeExerciseButton.Label = "☑ " + this.activeExerciseButton.Label;
                 }
 
                 // In author mode the next exercise opens automatically.
@@ -481,7 +481,7 @@ namespace DORVEREX.Linux.GUI
             this.vbContainer = new global::Gtk.VBox ();
             this.vbContainer.Name = "vbContainer";
             this.vbContainer.Spacing = 6;
-            this.vbContainer.BorderWidth = ((uint)(5));
+            this.vbContainer.BorderWidth = 5;
             // Container child vbContainer.Gtk.Box+BoxChild
             this.hboxTopButtons = new global::Gtk.HBox ();
             this.hboxTopButtons.Name = "hboxTopButtons";
@@ -542,7 +542,7 @@ namespace DORVEREX.Linux.GUI
             w13.Position = 0;
             w13.Expand = false;
             w13.Fill = false;
-            w13.Padding = ((uint)(10));
+            w13.Padding = 10;
             // Container child vbContainer.Gtk.Box+BoxChild
             this.swButtons = new global::Gtk.ScrolledWindow ();
             this.swButtons.HeightRequest = 20;
@@ -571,7 +571,7 @@ namespace DORVEREX.Linux.GUI
             // Container child frmExerciseDefinition.Gtk.Container+ContainerChild
             this.GtkAlignment1 = new global::Gtk.Alignment (0F, 0F, 1F, 1F);
             this.GtkAlignment1.Name = "GtkAlignment1";
-            this.GtkAlignment1.LeftPadding = ((uint)(12));
+            this.GtkAlignment1.LeftPadding = 12;
             // Container child GtkAlignment1.Gtk.Container+ContainerChild
             this.alignment1 = new global::Gtk.Alignment (0.5F, 0.5F, 1F, 1F);
             this.alignment1.Name = "alignment1";
@@ -596,20 +596,20 @@ namespace DORVEREX.Linux.GUI
             global::Gtk.Viewport w21 = new global::Gtk.Viewport ();
             w21.ShadowType = global::Gtk.ShadowType.None;
             // Container child GtkViewport1.Gtk.Container+ContainerChild
-            this.tblContainer = new global::Gtk.Table (((uint)(1)), ((uint)(1)), false);
+            this.tblContainer = new global::Gtk.Table (1, 1, false);
             this.tblContainer.Name = "tblContainer";
-            this.tblContainer.RowSpacing = ((uint)(6));
-            this.tblContainer.ColumnSpacing = ((uint)(6));
+            this.tblContainer.RowSpacing = 6;
+            this.tblContainer.ColumnSpacing = 6;
             w21.Add (this.tblContainer);
             this.GtkScrolledWindow.Add (w21);
             this.vbContainer.Add (this.GtkScrolledWindow);
             global::Gtk.Box.BoxChild w26 = ((global::Gtk.Box.BoxChild)(this.vbContainer [this.GtkScrolledWindow]));
             w26.Position = 4;
             // Container child vbContainer.Gtk.Box+BoxChild
-            this.tblBottomButtons = new global::Gtk.Table (((uint)(2)), ((uint)(3)), false);
+            this.tblBottomButtons = new global::Gtk.Table (2, 3, false);
             this.tblBottomButtons.Name = "tblBottomButtons";
-            this.tblBottomButtons.RowSpacing = ((uint)(6));
-            this.tblBottomButtons.ColumnSpacing = ((uint)(6));
+            this.tblBottomButtons.RowSpacing = 6;
+            this.tblBottomButtons.ColumnSpacing = 6;
             // Container child tblBottomButtons.Gtk.Table+TableChild
             this.btnAnswer = new global::Gtk.Button ();
             this.btnAnswer.CanFocus = true;
@@ -644,8 +644,8 @@ namespace DORVEREX.Linux.GUI
             this.cbDoubt.UseUnderline = true;
             this.tblBottomButtons.Add (this.cbDoubt);
             global::Gtk.Table.TableChild w36 = ((global::Gtk.Table.TableChild)(this.tblBottomButtons [this.cbDoubt]));
-            w36.LeftAttach = ((uint)(1));
-            w36.RightAttach = ((uint)(2));
+            w36.LeftAttach = 1;
+            w36.RightAttach = 2;
             w36.YOptions = global::Gtk.AttachOptions.Fill;
             // Container child tblBottomButtons.Gtk.Table+TableChild
             this.cbShowRightAnswer = new global::Gtk.CheckButton ();
@@ -656,10 +656,10 @@ namespace DORVEREX.Linux.GUI
             this.cbShowRightAnswer.UseUnderline = true;
             this.tblBottomButtons.Add (this.cbShowRightAnswer);
             global::Gtk.Table.TableChild w37 = ((global::Gtk.Table.TableChild)(this.tblBottomButtons [this.cbShowRightAnswer]));
-            w37.TopAttach = ((uint)(1));
-            w37.BottomAttach = ((uint)(2));
-            w37.LeftAttach = ((uint)(1));
-            w37.RightAttach = ((uint)(2));
+            w37.TopAttach = 1;
+            w37.BottomAttach = 2;
+            w37.LeftAttach = 1;
+            w37.RightAttach = 2;
             w37.YOptions = global::Gtk.AttachOptions.Fill;
             // Container child tblBottomButtons.Gtk.Table+TableChild
             this.lblRightAnswer = new global::DORVEREX.Linux.UIExtensions.MessageableLabel ();
@@ -667,10 +667,10 @@ namespace DORVEREX.Linux.GUI
             this.lblRightAnswer.LabelProp = Mono.Unix.Catalog.GetString ("Right answer");
             this.tblBottomButtons.Add (this.lblRightAnswer);
             global::Gtk.Table.TableChild w38 = ((global::Gtk.Table.TableChild)(this.tblBottomButtons [this.lblRightAnswer]));
-            w38.TopAttach = ((uint)(1));
-            w38.BottomAttach = ((uint)(2));
-            w38.LeftAttach = ((uint)(2));
-            w38.RightAttach = ((uint)(3));
+            w38.TopAttach = 1;
+            w38.BottomAttach = 2;
+            w38.LeftAttach = 2;
+            w38.RightAttach = 3;
             w38.XOptions = global::Gtk.AttachOptions.Fill;
             w38.YOptions = global::Gtk.AttachOptions.Fill;
             // Container child tblBottomButtons.Gtk.Table+TableChild
@@ -679,8 +679,8 @@ namespace DORVEREX.Linux.GUI
             this.lblTestResults.LabelProp = Mono.Unix.Catalog.GetString ("Test result information");
             this.tblBottomButtons.Add (this.lblTestResults);
             global::Gtk.Table.TableChild w39 = ((global::Gtk.Table.TableChild)(this.tblBottomButtons [this.lblTestResults]));
-            w39.LeftAttach = ((uint)(2));
-            w39.RightAttach = ((uint)(3));
+            w39.LeftAttach = 2;
+            w39.RightAttach = 3;
             w39.XOptions = global::Gtk.AttachOptions.Fill;
             w39.YOptions = global::Gtk.AttachOptions.Fill;
             this.vbContainer.Add (this.tblBottomButtons);
