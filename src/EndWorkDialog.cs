@@ -23,7 +23,7 @@ namespace DORVEREX.Linux.GUI
 		/// This is raised once for every button click or window close. The dialog never hides
 		/// itself on a button, so the handler decides whether to close it.
 		/// </summary>
-		public new event EndWorkResponse Response;
+		public event EndWorkResponse Response;
 		
 		public EndWorkDialog (string label) : this (label, true)
 		{			
